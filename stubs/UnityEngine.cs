@@ -26,38 +26,22 @@ namespace UnityEngine
         }
     }
 
-    public class WaitForSeconds
+    public class WaitForSeconds(float seconds)
     {
-        public readonly float seconds;
-
-        public WaitForSeconds(float seconds)
-        {
-            this.seconds = seconds;
-        }
+        public readonly float seconds = seconds;
     }
 
     public class GameObject : Object
     {
         public bool activeSelf { get; private set; } = true;
         public bool active => activeSelf;
-
-        public void SetActive(bool value)
-        {
-            activeSelf = value;
-        }
+        public void SetActive(bool value) => activeSelf = value;
     }
 
     public class Animator : Object
     {
-        public void SetTrigger(string name)
-        {
-            Console.WriteLine($"trigger: {this.name} {name}");
-        }
-
-        public void SetBool(string name, bool value)
-        {
-            Console.WriteLine($"bool: {this.name} {name} {value}");
-        }
+        public void SetTrigger(string name) => Console.WriteLine($"trigger: {this.name} {name}");
+        public void SetBool(string name, bool value) => Console.WriteLine($"bool: {this.name} {name} {value}");
     }
 
     public class AudioClip : Object
@@ -67,11 +51,7 @@ namespace UnityEngine
     public class AudioSource : Object
     {
         public AudioClip clip;
-
-        public void Play()
-        {
-            Console.WriteLine($"sound: {name} {clip?.name}".TrimEnd());
-        }
+        public void Play() => Console.WriteLine($"sound: {name} {clip?.name}".TrimEnd());
     }
 
     public static class Application
@@ -95,35 +75,20 @@ namespace UnityEngine
     {
         // Set by the host for the one frame in which the key goes down.
         public static KeyCode? keyDown;
-
-        public static bool GetKeyDown(KeyCode key)
-        {
-            return keyDown == key;
-        }
+        public static bool GetKeyDown(KeyCode key) => keyDown == key;
     }
 
     public static class Debug
     {
-        public static void Log(object message)
-        {
-            Console.WriteLine(message);
-        }
+        public static void Log(object message) => Console.WriteLine(message);
     }
 
     // Unity's JsonUtility writes public fields; System.Text.Json does the work here.
     public static class JsonUtility
     {
         static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
-
-        public static string ToJson(object obj)
-        {
-            return JsonSerializer.Serialize(obj, obj.GetType(), options);
-        }
-
-        public static T FromJson<T>(string json)
-        {
-            return JsonSerializer.Deserialize<T>(json, options);
-        }
+        public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), options);
+        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, options);
     }
 }
 
@@ -132,38 +97,27 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public class UnityEvent
+    public class UnityEventBase<TCall> where TCall : Delegate
     {
-        readonly List<UnityAction> calls = new List<UnityAction>();
+        readonly List<TCall> calls = new List<TCall>();
+        public void AddListener(TCall call) => calls.Add(call);
 
-        public void AddListener(UnityAction call)
-        {
-            calls.Add(call);
-        }
-
-        public void Invoke()
+        protected void Raise(params object[] args)
         {
             foreach (var call in calls.ToArray()) {
-                call();
+                call.DynamicInvoke(args);
             }
         }
     }
 
-    public class UnityEvent<T0>
+    public class UnityEvent : UnityEventBase<UnityAction>
     {
-        readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
+        public void Invoke() => Raise();
+    }
 
-        public void AddListener(UnityAction<T0> call)
-        {
-            calls.Add(call);
-        }
-
-        public void Invoke(T0 arg0)
-        {
-            foreach (var call in calls.ToArray()) {
-                call(arg0);
-            }
-        }
+    public class UnityEvent<T0> : UnityEventBase<UnityAction<T0>>
+    {
+        public void Invoke(T0 arg0) => Raise(arg0);
     }
 }
 
@@ -173,18 +127,18 @@ namespace UnityEngine.UI
 
     public class Button : Object
     {
-        public readonly UnityEvent onClick = new UnityEvent();
+        public UnityEvent onClick = new UnityEvent();
     }
 
     public class Toggle : Object
     {
-        public readonly UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
+        public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
         bool value = true;
 
         // Setting it to a new value raises onValueChanged, as in Unity.
         public bool isOn
         {
-            get { return value; }
+            get => value;
             set {
                 if (this.value != value) {
                     this.value = value;
@@ -199,9 +153,6 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        public static void LoadScene(string sceneName)
-        {
-            Console.WriteLine("scene loaded: " + sceneName);
-        }
+        public static void LoadScene(string sceneName) => Console.WriteLine("scene loaded: " + sceneName);
     }
 }

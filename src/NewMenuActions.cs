@@ -183,6 +183,9 @@ public class NewMenuActions : MonoBehaviour
             toogleMusic.onValueChanged.AddListener(delegate {
                 ToggleValueChanged(toogleMusic);
             });
+            toogleEffect.onValueChanged.AddListener(delegate {
+                ToggleValueChanged(toogleEffect);
+            });
         });
 
         StatsButton.onClick.AddListener(delegate {
@@ -230,8 +233,12 @@ public class NewMenuActions : MonoBehaviour
 
     void ToggleValueChanged(Toggle change)
     {
-
-
+        if (change == toogleMusic) {
+            ScoreScript.playerValues.music = change.isOn;
+        } else {
+            ScoreScript.playerValues.effects = change.isOn;
+        }
+        ScoreScript.SavePlayerValues();
     }
 
     void controlEscape(){

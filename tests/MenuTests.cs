@@ -92,4 +92,16 @@ public class MenuTests
         Assert.Contains("scene loaded: EndlessGame", output);
         Assert.DoesNotContain("sound:", output);
     }
+
+    [Fact]
+    public void AudioTogglesSaveEffectsAndMusic()
+    {
+        var output = Run("NewMenuActions", "AudioButton|toogleEffect|SettingsButton");
+        Assert.EndsWith("shown: ButtonsToHyde AudioWindow Leader|trigger: SettingsAnim ScrollSettings|bool: SettingsAnim IsOpen False|shown: HiddenButtons AudioWindow Leader|", output);
+        ScoreScript.LoadPlayerValues();
+        Assert.Equivalent(new { effects = false, music = true }, ScoreScript.playerValues);
+        Run("NewMenuActions", "AudioButton|toogleMusic");
+        ScoreScript.LoadPlayerValues();
+        Assert.Equivalent(new { effects = false, music = false }, ScoreScript.playerValues);
+    }
 }

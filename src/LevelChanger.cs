@@ -4,18 +4,21 @@ using UnityEngine;
 public class LevelChanger : MonoBehaviour
 {
     public Animator animator;
-    private static int levelToLoad;
+    private int levelToLoad;
 
     void Update()
     {
     }
 
-    /// <summary>
-    /// Only records the index; static, so every instance shares one value.
-    /// </summary>
-    public static void FadeToLevel(int levelIndex){
+    public void FadeToLevel(int levelIndex){
         
         levelToLoad = levelIndex;
+        animator.SetTrigger("FadeOut");
+    }
+
+    // Called by the FadeOut clip's animation event.
+    public void OnFadeComplete(){
+        SceneManager.LoadScene(levelToLoad);
     }
 
 }

@@ -154,5 +154,6 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         public static void LoadScene(string sceneName) => Console.WriteLine("scene loaded: " + sceneName);
+        public static void LoadScene(int sceneBuildIndex) => Console.WriteLine("scene loaded: " + sceneBuildIndex);
     }
 }

@@ -74,6 +74,7 @@ public class MenuTests
     [InlineData("OptionsMenuActions", "", "shown: MainMenu|", 7)]
     [InlineData("OptionsMenuActions", "back|nothing", "scene loaded: MenuScene|Exit button pressed|shown: MainMenu|nothing is named nothing|shown: MainMenu|", 7)]
     [InlineData("OptionsMenuActions", "deleteData", "Deleted data|shown: MainMenu|", 0)]
+    [InlineData("LevelChanger", "FadeToLevel 2|OnFadeComplete", "trigger: animator FadeOut|shown:|scene loaded: 2|shown:|", 7)]
     public void Job(string script, string input, string expected, int savedRecord)
     {
         Assert.EndsWith(expected, Run(script, input));

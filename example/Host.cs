@@ -27,7 +27,7 @@ public static class Host
             (obj as GameObject)?.SetActive(!hiddenAtStart.Contains(field.Name));
             field.SetValue(script, obj);
         }
-        var gameObjects = fields.Values.Select(f => f.GetValue(script)).OfType<GameObject>();
+        var gameObjects = fields.Values.Select(f => f.GetValue(script)).OfType<GameObject>().ToList();
         Action show = () => Console.WriteLine(string.Join(" ", gameObjects.Where(g => g.activeSelf).Select(g => g.name).Prepend("shown:")));
         var quit = false;
         Action onQuit = () => quit = true;

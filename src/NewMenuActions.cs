@@ -148,6 +148,7 @@ public class NewMenuActions : MonoBehaviour
             DeleteDataWindow.SetActive(true);
             
             
+            DeleteDataYes.onClick.RemoveAllListeners();
             DeleteDataYes.onClick.AddListener(delegate {
                 // Deletes without a further prompt, because this window is the confirmation.
                 ScoreScript.DeleteRecord();
@@ -158,6 +159,7 @@ public class NewMenuActions : MonoBehaviour
 
             });
 
+            DeleteDataNo.onClick.RemoveAllListeners();
             DeleteDataNo.onClick.AddListener(delegate {
                 DeleteDataWindow.SetActive(false);
             });
@@ -176,13 +178,16 @@ public class NewMenuActions : MonoBehaviour
 
             AudioWindow.SetActive(true);
 
+            AudioWindowConfirm.onClick.RemoveAllListeners();
             AudioWindowConfirm.onClick.AddListener(delegate {
                 AudioWindow.SetActive(false);
             });
 
+            toogleMusic.onValueChanged.RemoveAllListeners();
             toogleMusic.onValueChanged.AddListener(delegate {
                 ToggleValueChanged(toogleMusic);
             });
+            toogleEffect.onValueChanged.RemoveAllListeners();
             toogleEffect.onValueChanged.AddListener(delegate {
                 ToggleValueChanged(toogleEffect);
             });
@@ -200,6 +205,7 @@ public class NewMenuActions : MonoBehaviour
 
             StatWindow.SetActive(true);
             
+            StatWindowBack.onClick.RemoveAllListeners();
             StatWindowBack.onClick.AddListener(delegate {
                 StatsAnim.SetTrigger("FadeClose");
                 StatWindow.SetActive(false);
@@ -218,6 +224,7 @@ public class NewMenuActions : MonoBehaviour
 
             CreditsWindow.SetActive(true);
 
+            CreditsWindowBack.onClick.RemoveAllListeners();
             CreditsWindowBack.onClick.AddListener(delegate
             {
                 CreditsWindow.SetActive(false);

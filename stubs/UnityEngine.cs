@@ -101,6 +101,7 @@ namespace UnityEngine.Events
     {
         readonly List<TCall> calls = new List<TCall>();
         public void AddListener(TCall call) => calls.Add(call);
+        public void RemoveAllListeners() => calls.Clear();
 
         protected void Raise(params object[] args)
         {

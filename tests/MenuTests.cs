@@ -62,7 +62,7 @@ public class MenuTests
     [InlineData("NewMenuActions", "Escape|SettingsButton", Closed + "|quit|" + Closed + "|", 7)]
     [InlineData("NewMenuActions", "DeleteDataButton|DeleteDataNo",
         "sound: audioBin|shown: ButtonsToHyde DeleteDataWindow Leader|" + Closed + "|", 7)]
-    [InlineData("NewMenuActions", "DeleteDataButton|DeleteDataYes",
+    [InlineData("NewMenuActions", "DeleteDataButton|DeleteDataButton|DeleteDataYes",
         "sound: audioBin|shown: ButtonsToHyde DeleteDataWindow Leader|toast: Data deleted!|" + Closed + "|", 0)]
     [InlineData("NewMenuActions", "AudioButton|AudioWindowConfirm",
         "sound: audioAud|shown: ButtonsToHyde AudioWindow Leader|" + Closed + "|", 7)]

@@ -56,7 +56,7 @@ public class NewMenuActions : MonoBehaviour
     /// True means the settings panel is closed. Each settings click flips it and plays the open or
     /// the close clip to match.
     /// </summary>
-    private bool aperto = true;
+    private bool settingsClosed = true;
     public AudioClip audioPlay;
 
     // Start is called before the first frame update
@@ -72,14 +72,14 @@ public class NewMenuActions : MonoBehaviour
         HiddenButtons.SetActive(false);
 
         SettingsButton.onClick.AddListener(delegate {
-            if (aperto == true) {
+            if (settingsClosed == true) {
                 // Sound effects play only while the effects setting is on.
                 if (ScoreScript.playerValues.effects) {
                     audioSet.clip = clipAudioOpen;
                     audioSet.Play();
                 }
 
-                aperto = false;
+                settingsClosed = false;
             } else {
                 if (ScoreScript.playerValues.effects) {
                     audioSet.clip = clipAudioClose;
@@ -88,7 +88,7 @@ public class NewMenuActions : MonoBehaviour
 
                 // Collapsing the panel also hides every sub-window, so none stays on screen behind
                 // the closed menu.
-                aperto = true;
+                settingsClosed = true;
                 DeleteDataWindow.SetActive(false);
                 AudioWindow.SetActive(false);
                 StatWindow.SetActive(false);

@@ -13,11 +13,15 @@ public static class Host
     const BindingFlags Declared = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
     static readonly string[] hiddenAtStart = { "DeleteDataWindow", "AudioWindow", "StatWindow", "CreditsWindow" };
 
-    public static void Main(string[] args) => Run(args[0], Console.In);
+    public static void Main(string[] args) => Run(args.FirstOrDefault(), Console.In);
 
     public static void Run(string scriptName, TextReader input)
     {
-        var type = typeof(ScoreScript).Assembly.GetType(scriptName);
+        var type = typeof(ScoreScript).Assembly.GetTypes().FirstOrDefault(t => t.Name == scriptName && t.BaseType == typeof(MonoBehaviour));
+        if (type == null) {
+            Console.WriteLine("no script is named " + scriptName);
+            return;
+        }
         var script = Activator.CreateInstance(type);
         var fields = type.GetFields(Declared).ToDictionary(f => f.Name);
         foreach (var field in fields.Values) {
